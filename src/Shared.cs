@@ -1,0 +1,106 @@
+using AnimalHerderer.ui;
+using Otter;
+
+namespace AnimalHerderer
+{
+    class Shared
+    {
+        /// <summary>
+        /// Call once per frame; it moves the camera and advances any active screen shake by one
+        /// step.
+        /// </summary>
+        public static void LevelUpdate(Scene scene)
+        {
+            // Adding 100 to both coordinates makes the camera track a point below and to the right
+            // of the player position.
+            Global.cam.followPlayer(Global.MW, Global.MH, Global.PlayerX + 100, Global.PlayerY + 100, Global.PlayerSpeed);
+
+            if (Global.IsScreenShake)
+            {
+                ShakeScreen(scene);
+            }
+        }
+
+        static private void DisplayText(float x, float y, string text, Color color, Scene scene)
+        {
+            int offset = 0;
+
+            for (int i = 0; i < text.Length; i++)
+            {
+                scene.Add(new Numbers(x + offset, y, text[i].ToString(), color));
+                // Each character is drawn 8 pixels to the right of the previous one, so the glyphs
+                // are assumed to be 8 pixels wide.
+                offset += 8;
+            }
+        }
+
+        /// <summary>
+        /// Restarting an animation that is already playing would reset it to its first frame, so
+        /// Play is only called when the animation changes.
+        /// </summary>
+        public static void ChangeAnimTo(string desiredAnimation, Spritemap<string> _spriteMap)
+        {
+            if (_spriteMap.CurrentAnim != desiredAnimation)
+            {
+                _spriteMap.Play(desiredAnimation);
+            }
+        }
+
+        /// <summary>
+        /// Jitters the camera in one diagonal for 3 frames, resets it to 0,0, and repeats 4 times.
+        /// The caller must reset Done to 0 before the next shake.
+        /// </summary>
+        public static void ShakeScreen(Scene scene)
+        {
+            if (Global.CameraTimer > 0 && Global.Done < 4)
+            {
+                if (Global.Drection == 1)
+                {
+                    scene.CameraX += Rand.Int(0, 5);
+                    scene.CameraY += Rand.Int(0, 5);
+                }
+
+                if (Global.Drection == 2)
+                {
+                    scene.CameraX -= Rand.Int(0, 5);
+                    scene.CameraY += Rand.Int(0, 5);
+                }
+
+                if (Global.Drection == 3)
+                {
+                    scene.CameraX += Rand.Int(0, 5);
+                    scene.CameraY -= Rand.Int(0, 5);
+                }
+
+                if (Global.Drection == 4)
+                {
+                    scene.CameraX -= Rand.Int(0, 5);
+                    scene.CameraY -= Rand.Int(0, 5);
+                }
+                Global.CameraTimer--;
+            }
+
+            if (Global.CameraTimer <= 0 && Global.Done < 4)
+            {
+                Global.Drection = Rand.Int(1, 5);
+                Global.CameraTimer = 3;
+
+                // The camera snaps to 0,0 rather than back to the follow position, so a shake
+                // always ends at the map origin.
+                scene.CameraX = 0;
+                scene.CameraY = 0;
+
+                Global.Done++;
+            }
+
+            if (Global.Done >= 4)
+            {
+                scene.CameraX = 0;
+                scene.CameraY = 0;
+                Global.IsScreenShake = false;
+            }
+        }
+
+
+    }
+}
