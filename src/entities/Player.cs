@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using System.Text;
 
-using AnimalHerderer.Types;
 using AnimalHerderer.entities.Controllers;
 
 namespace AnimalHerderer.entities

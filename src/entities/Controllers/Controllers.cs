@@ -247,8 +247,8 @@ namespace AnimalHerderer.entities.Controllers
           return 95;
         case "Key.F12":
           return 96;
-        // F13 has no case and falls to the default of -1; F14 and F15 keep their places at 98 and
-        // 99.
+        case "Key.F13":
+          return 97;
         case "Key.F14":
           return 98;
         case "Key.F15":

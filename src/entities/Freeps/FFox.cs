@@ -2,7 +2,6 @@ using System;
 using Otter;
 using AnimalHerderer;
 using AnimalHerderer.entities.Controllers;
-using AnimalHerderer.entities.GameStates;
 
 namespace AnimalHerderer.entities.Freeps
 {

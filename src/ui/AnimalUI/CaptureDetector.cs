@@ -24,6 +24,12 @@ namespace AnimalHerderer.ui.AnimalUI
         {
             base.Update();
 
+            // On its first update, a box over no fox is a failed capture.
+            if (Timer == 1 && !Overlap(X, Y, Global.Type.FOX))
+            {
+                Global.DidCaptureFail = true;
+            }
+
             // Removed once its Timer passes 10, on the 11th tick or later.
             if (Timer > 10)
             {

@@ -28,9 +28,8 @@ namespace AnimalHerderer.ui.AnimalUI
         {
             base.Update();
 
-            // Removed on reaching frame index 7, so frame 8 of the "brrring" animation is never
-            // shown.
-            if (_spriteMap.CurrentAnim == "brrring" && _spriteMap.CurrentFrameIndex == 7)
+            // Removed on reaching frame index 8, the last of the nine "brrring" frames.
+            if (_spriteMap.CurrentAnim == "brrring" && _spriteMap.CurrentFrameIndex == 8)
             {
                 Destroy();
             }

@@ -3,7 +3,6 @@ using System.Collections;
 
 using Otter;
 using System;
-using AnimalHerderer.Desktop;
 
 namespace AnimalHerderer.ui.PauseMenu
 {
