@@ -82,7 +82,7 @@ namespace Otter
         /// One frame a line: the inputs held in it separated by spaces, a leading number to repeat
         /// the line, "type some words" to type text, "screen" to print the screen.
         /// </summary>
-        public void Start(TextReader input)
+        void Start(TextReader input)
         {
             StartScene(FirstScene);
             string line;

@@ -21,7 +21,7 @@ namespace Otter
         /// Starts a frame with these inputs held: key names ("W"), "Mouse.Left", "Wheel.Up",
         /// "Joy0.Button3", "Joy1.Axis6".
         /// </summary>
-        public static void BeginFrame(IEnumerable<string> inputs, string typed = "")
+        internal static void BeginFrame(IEnumerable<string> inputs, string typed = "")
         {
             heldBefore = held;
             held = new HashSet<string>();

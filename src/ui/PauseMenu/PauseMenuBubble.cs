@@ -751,6 +751,8 @@ namespace AnimalHerderer.ui.PauseMenu
                 Global.PlayerSession.Controller.Button("P1Escape").AddKey(Key.Escape);
                 Global.PausePersonSession.Controller.Button("PPEscape").Clear();
                 Global.PausePersonSession.Controller.Button("PPEscape").AddKey(Key.Escape);
+                // The player rebuilds its walking axis from the saved defaults.
+                Global.IsPlayerOneAxisReset = true;
                  
             }
             
@@ -1359,7 +1361,7 @@ namespace AnimalHerderer.ui.PauseMenu
                     }
                 }
 
-                // Set after any player 1 rebind. It is only written here.
+                // Set after any player 1 rebind, as SetDefaults does.
                 Global.IsPlayerOneAxisReset = true;
                 
             }
