@@ -41,7 +41,6 @@ namespace Otter
         }
 
         public bool Down { get { return down; } }
-        public bool Up { get { return !down; } }
         public bool Pressed { get { return down && !downBefore; } }
         public bool Released { get { return !down && downBefore; } }
 

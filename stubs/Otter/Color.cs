@@ -23,10 +23,7 @@ namespace Otter
         public static Color Blue { get { return new Color(0, 0, 1); } }
         public static Color Cyan { get { return new Color(0, 1, 1); } }
         public static Color Magenta { get { return new Color(1, 0, 1); } }
-        public static Color Yellow { get { return new Color(1, 1, 0); } }
         public static Color Orange { get { return new Color(1, 0.5f, 0); } }
-        public static Color Grey { get { return new Color(0.5f, 0.5f, 0.5f); } }
-        public static Color None { get { return new Color(0, 0, 0, 0); } }
         public static Color Random { get { return new Color(Rand.Int(0, 256) / 255f, Rand.Int(0, 256) / 255f, Rand.Int(0, 256) / 255f); } }
 
         public static bool operator ==(Color a, Color b)
@@ -53,7 +50,7 @@ namespace Otter
 
         public override string ToString()
         {
-            foreach (var name in new[] { "White", "Black", "Red", "Green", "Blue", "Cyan", "Magenta", "Yellow", "Orange", "Grey", "None" })
+            foreach (var name in new[] { "White", "Black", "Red", "Green", "Blue", "Cyan", "Magenta", "Orange" })
             {
                 if (this == (Color)typeof(Color).GetProperty(name).GetValue(null))
                 {

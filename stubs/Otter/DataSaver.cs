@@ -50,16 +50,6 @@ namespace Otter
             File.WriteAllLines(FileName(filename), lines);
         }
 
-        public IEnumerable<string> Keys
-        {
-            get { return data.Keys; }
-        }
-
-        public bool ContainsKey(string key)
-        {
-            return data.ContainsKey(key);
-        }
-
         /// <summary>
         /// Fails when the key is missing.
         /// </summary>

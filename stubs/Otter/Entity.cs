@@ -9,19 +9,16 @@ namespace Otter
     {
         public float X, Y;
         public int Layer, Group;
-        public bool Visible = true;
-        public string Name;
         public Scene Scene;
         public float Timer;
         public List<Graphic> Graphics = new List<Graphic>();
         public List<Component> Components = new List<Component>();
         Collider collider;
 
-        public Entity(float x = 0, float y = 0, Graphic graphic = null, Collider collider = null, string name = "")
+        public Entity(float x = 0, float y = 0, Graphic graphic = null, Collider collider = null)
         {
             X = x;
             Y = y;
-            Name = name;
             if (graphic != null)
             {
                 AddGraphic(graphic);

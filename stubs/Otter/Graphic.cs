@@ -8,7 +8,6 @@ namespace Otter
         public float OriginX, OriginY;
         public float ScaleX = 1, ScaleY = 1;
         public float Alpha = 1;
-        public bool Visible = true;
         public bool FlippedX;
         public Color Color = Color.White;
         public int Width, Height;
@@ -32,11 +31,11 @@ namespace Otter
         public abstract string Describe();
 
         /// <summary>
-        /// What Describe says, with the alpha and visibility when they hide it.
+        /// What Describe says, with the alpha when it is not 1.
         /// </summary>
         internal string Show()
         {
-            return Describe() + (Alpha != 1 ? " alpha " + Scene.Number(Alpha) : "") + (Visible ? "" : " hidden");
+            return Describe() + (Alpha != 1 ? " alpha " + Scene.Number(Alpha) : "");
         }
     }
 }

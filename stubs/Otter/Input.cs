@@ -99,11 +99,6 @@ namespace Otter
             return key == Key.Any ? AnyPressed("", true) : Pressed(key.ToString());
         }
 
-        public static bool KeyReleased(Key key)
-        {
-            return heldBefore.Contains(key.ToString()) && !held.Contains(key.ToString());
-        }
-
         public static bool MouseButtonDown(MouseButton button)
         {
             return held.Contains("Mouse." + button);

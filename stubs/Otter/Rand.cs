@@ -15,10 +15,5 @@ namespace Otter
         {
             return random.Next(min, max);
         }
-
-        public static float Float(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
-        }
     }
 }

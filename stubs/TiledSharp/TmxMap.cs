@@ -9,8 +9,6 @@ namespace TiledSharp
     {
         public int Width;
         public int Height;
-        public int TileWidth;
-        public int TileHeight;
         public List<TmxLayer> Layers = new List<TmxLayer>();
 
         public TmxMap(string filename)
@@ -18,8 +16,6 @@ namespace TiledSharp
             var map = XDocument.Load(filename).Root;
             Width = (int)map.Attribute("width");
             Height = (int)map.Attribute("height");
-            TileWidth = (int)map.Attribute("tilewidth");
-            TileHeight = (int)map.Attribute("tileheight");
             foreach (var layer in map.Elements("layer"))
             {
                 Layers.Add(new TmxLayer(layer));
