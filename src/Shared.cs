@@ -47,7 +47,8 @@ namespace AnimalHerderer
         }
 
         /// <summary>
-        /// Jitters the camera in one diagonal for 3 frames, resets it to 0,0, and repeats 4 times.
+        /// Jitters the camera in one diagonal for 3 frames, puts it back on the player, and
+        /// repeats 4 times.
         /// The caller must reset Done to 0 before the next shake.
         /// </summary>
         public static void ShakeScreen(Scene scene)
@@ -85,18 +86,15 @@ namespace AnimalHerderer
                 Global.Drection = Rand.Int(1, 5);
                 Global.CameraTimer = 3;
 
-                // The camera snaps to 0,0 rather than back to the follow position, so a shake
-                // always ends at the map origin.
-                scene.CameraX = 0;
-                scene.CameraY = 0;
+                // The camera snaps back to the player, as the level places it when it begins.
+                Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
 
                 Global.Done++;
             }
 
             if (Global.Done >= 4)
             {
-                scene.CameraX = 0;
-                scene.CameraY = 0;
+                Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
                 Global.IsScreenShake = false;
             }
         }

@@ -52,25 +52,37 @@ namespace AnimalHerderer.Tests
         }
 
         [Fact]
-        public void ShakeScreenMakesFourBurstsOfThreeFrames()
+        public void ShakeScreenMakesFourBurstsOfThreeFramesAndEndsOnThePlayer()
         {
             Global.IsScreenShake = true;
             Global.Done = 0;
             Global.CameraTimer = 3;
+            Global.PlayerX = 1000;
+            Global.PlayerY = 700;
+            Global.cam = new Camera(100, 2);
             string bursts = "";
             bool moved = false;
 
-            string output = GameRun.PlayScene(() => With(new Caller(c =>
+            string output = GameRun.PlayScene(() =>
             {
-                Shared.ShakeScreen(c.Scene);
-                moved |= c.Scene.CameraX != 0 || c.Scene.CameraY != 0;
-                // The bursts finished after each call, "!" once the flag is cleared.
-                bursts += Global.Done + (Global.IsScreenShake ? "" : "!");
-            })), "13");
+                // The camera starts on the player; the shake moves it off and puts it back.
+                Scene scene = With(Global.cam);
+                scene.CameraX = 640;
+                scene.CameraY = 460;
+                scene.Add(new Caller(c =>
+                {
+                    Shared.ShakeScreen(c.Scene);
+                    moved |= c.Scene.CameraX != 640 || c.Scene.CameraY != 460;
+                    // The bursts finished after each call, "!" once the flag is cleared.
+                    bursts += Global.Done + (Global.IsScreenShake ? "" : "!");
+                }));
+                return scene;
+            }, "13");
 
             Assert.Equal("001112223334!4!", bursts);
             Assert.True(moved);
-            Assert.Contains("screen Scene camera 0,0\n", output);
+            // Back where the camera centres the player, not at the map's corner.
+            Assert.Contains("screen Scene camera 640,460\n", output);
         }
 
         [Fact]

@@ -38,6 +38,9 @@ namespace AnimalHerderer.Tests
             float dx = Number(fox, 1) - 720;
             float dy = Number(fox, 2) - 600;
             Assert.True(Math.Sqrt(dx * dx + dy * dy) <= 20, fox.Value);
+
+            // The arrow keys are player three's, and do not move the fox.
+            Assert.Contains("\nFFox 740,480 ", new GameRun().Play("2", "10 Up", "screen"));
         }
     }
 }

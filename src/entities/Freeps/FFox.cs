@@ -72,8 +72,8 @@ namespace AnimalHerderer.entities.Freeps
       Collider.X = -5f;
       Collider.Y = 5f;
 
-      // Move around with arrow keys.
-      Axis movementAxis = Axis.CreateArrowKeys();
+      // The fox walks by its own chase, so its movement axis is bound to no input.
+      Axis movementAxis = new Axis();
       movement.Axis = movementAxis;
       movement.Collider = Collider;
       // BasicMovement only stops against colliders tagged 1.
@@ -128,9 +128,8 @@ namespace AnimalHerderer.entities.Freeps
           this.X -= (player2aiSpeed * (float)Math.Cos(angleInRadians));
           this.Y -= (player2aiSpeed * (float)Math.Sin(angleInRadians));
 
-          // Facing is judged against Global.PlayerX, not the target's own X, so with several
-          // players the fox can face away from the one it walks to.
-          if (this.X >= Global.PlayerX)
+          // Facing is judged against the target's own X, so the fox faces the player it walks to.
+          if (this.X >= closestItem.X)
           {
             ChangeAnimTo("walkLeft");
             _spriteMap.FlippedX = true;
@@ -146,7 +145,7 @@ namespace AnimalHerderer.entities.Freeps
           // I am close enough, just idle
           if (_isCloseEnoughToPlayer == true)
           {
-            if (this.X >= Global.PlayerX)
+            if (this.X >= closestItem.X)
             {
               ChangeAnimTo("standLeft");
               _spriteMap.FlippedX = true;

@@ -51,8 +51,8 @@ namespace AnimalHerderer.ui.PauseMenu
         /// </summary>
         private string _controlType;
         /// <summary>
-        /// Session whose saved data and controller get the new binding. Only the player 1 path
-        /// assigns this and _fake.
+        /// Session whose saved data gets the new binding, for every player. Only the player 1 path
+        /// assigns _fake.
         /// </summary>
         private Session _cp;
         /// <summary>
@@ -61,8 +61,8 @@ namespace AnimalHerderer.ui.PauseMenu
         /// </summary>
         private Session _fake;
         /// <summary>
-        /// Key prefix for _cp ("P1"); _c is the prefix for _fake ("PP"). Saved keys are prefix plus
-        /// control name, for example "P1" + "Jump" gives "P1Jump".
+        /// Key prefix for _cp ("P1" to "P4"); _c is the prefix for _fake ("PP"). Saved keys are
+        /// prefix plus control name, for example "P1" + "Jump" gives "P1Jump".
         /// </summary>
         private string _b;
         private string _c;
@@ -865,10 +865,11 @@ namespace AnimalHerderer.ui.PauseMenu
         /// <param name="controlToUpdate"></param>
         private void UpdateKeyData(int player, string controlToUpdate)
         {
+            // Every player's binding is saved in the player session under that player's prefix.
+            _cp = Global.PlayerSession;
+            _b = "P" + player;
             if (player == 1)
             {
-                _cp = Global.PlayerSession;
-                _b = "P1";
                 _fake = Global.PausePersonSession;
                 _c = "PP";                
                 // Import before SetData so that Export writes back all other saved entries
@@ -1826,7 +1827,7 @@ namespace AnimalHerderer.ui.PauseMenu
             PauseMenuControlOptions.IsDestroy = false;
             PauseMenuBackground.IsDestroy = true;
             //refresh the Control Options window to display the new action-to-button Player controls
-            Scene.Add(new PauseMenuControlOptions(10, 10));
+            Scene.Add(new PauseMenuControlOptions(Scene.CameraX + 10, Scene.CameraY + 10));
             // Starts the 10-frame countdown that lifts the Start and Escape guards.
             _changeStartToFalse = true;
             _changeStartTimer = 10;

@@ -34,9 +34,11 @@ namespace AnimalHerderer.ui.PauseMenu
                 AddGraphic(Image.CreateRectangle(402, 242, Color.Orange));
             }
 
-            // Added after the border and 2 pixels smaller, so only a 1 pixel colored edge shows
-            // around it.
-            AddGraphic(Image.CreateRectangle(400, 240, Color.Black));
+            // Added after the border, 2 pixels smaller and 1 pixel in, so only a 1 pixel colored
+            // edge shows around it.
+            Image box = AddGraphic(Image.CreateRectangle(400, 240, Color.Black));
+            box.X = 1;
+            box.Y = 1;
             Layer = -10;
             Group = 100;
         }
