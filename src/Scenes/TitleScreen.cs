@@ -6,7 +6,7 @@ namespace AnimalHerderer.scenes
 {
     class TitleScreen : Scene
     {
-        public Image titleImage = new Image("assets/gfx/menus/TitleScreen.png");
+        public Image titleImage = new Image(Assets.TITLE_IMAGE);
 
         public TitleScreen() : base(0, 0)
         {

@@ -10,7 +10,7 @@ namespace AnimalHerderer.Scenes
         /// </summary>
         public Text enterText = new Text("You had this much health left: " + Global.PlayerHealth, 30);
         public Text enterText2 = new Text("heee!", 30);
-        public Image titleImage = new Image("assets/gfx/menus/WinImage.png");
+        public Image titleImage = new Image(Assets.WIN_IMAGE);
 
         public WinScreen() : base(0, 0)
         {

@@ -120,7 +120,7 @@ namespace AnimalHerderer.entities
             movement.AddCollision(1);
             movement.Collider = Collider;
             AddComponents(_axis, movement);
-            _spriteMap = new Spritemap<string>("assets/gfx/Player/Player.png", 50, 50);
+            _spriteMap = new Spritemap<string>(Assets.PLAYER, 50, 50);
 
             AddNewSprites();
             Graphic = _spriteMap;

@@ -27,11 +27,11 @@ namespace AnimalHerderer.scenes.Levels
         {
             _addGlobalUI = true;
             
-            tmxMap = new TmxMap("assets/gfx/maps/LevelOne.tmx");
-            layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-            layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-            layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-            layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+            tmxMap = new TmxMap(Assets.LEVELONE);
+            layerOne = new Tilemap(Assets.TILES, _width, _height, 16, 16);
+            layerTwo = new Tilemap(Assets.TILES, _width, _height, 16, 16);
+            layerThree = new Tilemap(Assets.TILES, _width, _height, 16, 16);
+            layerFour = new Tilemap(Assets.TILES, _width, _height, 16, 16);
             // Walls use collision label 1, which matches the Player's AddCollision(1).
             grid = new GridCollider(_width, _height, 16, 16, new int[] { 1 }); // 1 is the collision label for the wall
             Entity map = new Entity(0,0,null, grid);

@@ -319,7 +319,7 @@ namespace AnimalHerderer.entities.Freeps
       }
       _spriteMap = null;
       // Frames are cut as 50 x 50 tiles from the sheet, matching the class summary.
-      _spriteMap = new Spritemap<string>("assets/gfx/Animals/Fox.png", ScanTimerMax, ScanTimerMax);
+      _spriteMap = new Spritemap<string>(Assets.FOX, ScanTimerMax, ScanTimerMax);
       AddNewSprites();
       _spriteMap.Update();
       _spriteMap.CenterOrigin();

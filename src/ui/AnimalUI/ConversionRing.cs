@@ -15,7 +15,7 @@ namespace AnimalHerderer.ui.AnimalUI
         {
             X = x;
             Y = y;
-            _spriteMap = new Spritemap<string>("assets/gfx/player/failedRing.png", 720, 480);
+            _spriteMap = new Spritemap<string>(Assets.CONVERSIONRING, 720, 480);
             _spriteMap.Add("brrring", new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, new float[] { 4f, 4f });
             Graphic = _spriteMap;
             _spriteMap.CenterOrigin();

@@ -10,9 +10,9 @@ namespace AnimalHerderer.ui.ChatBox
     /// </summary>
     public class TextInput : Entity
     {
-        static Sound chatOpen = new Sound("assets/sfx/Thump.ogg");
-        static Sound chatClose = new Sound("assets/sfx/MenuHover.ogg");
-        static Sound chatMessage = new Sound("assets/sfx/chatMessage.ogg");
+        static Sound chatOpen = new Sound(Assets.SFX_THUMP);
+        static Sound chatClose = new Sound(Assets.SFX_MENUHOVER);
+        static Sound chatMessage = new Sound(Assets.SFX_CHATMESSAGE);
 
         public bool HasFocus = false;
         public static bool isChatOpen = false;

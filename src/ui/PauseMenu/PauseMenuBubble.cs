@@ -112,7 +112,7 @@ namespace AnimalHerderer.ui.PauseMenu
             // A 16 by 16 box matching the bubble sprite.
             this.SetHitbox(16, 16, 3); //full tile hitbox is perfect
 
-            _spriteMap = new Spritemap<string>("assets/gfx/ui/menububble.png", 16, 16);
+            _spriteMap = new Spritemap<string>(Assets.MENUBUBBLE, 16, 16);
             // A single frame, so "move" just shows frame 0.
             _spriteMap.Add("move", new int[] { 0 }, 1, 1);
             Graphic = _spriteMap;
