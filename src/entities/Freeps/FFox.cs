@@ -29,8 +29,7 @@ namespace AnimalHerderer.entities.Freeps
     private Entity closestItem;
     private double angleInRadians;
 		/// <summary>
-		/// Reused as both the rescan period in frames and the sprite frame size in
-		/// LoadCorrectSpritemap, so changing it changes both.
+		/// The rescan period in frames.
 		/// </summary>
 		private const int ScanTimerMax = 50;
     private int scanAgain;
@@ -319,7 +318,7 @@ namespace AnimalHerderer.entities.Freeps
       }
       _spriteMap = null;
       // Frames are cut as 50 x 50 tiles from the sheet, matching the class summary.
-      _spriteMap = new Spritemap<string>(Assets.FOX, ScanTimerMax, ScanTimerMax);
+      _spriteMap = new Spritemap<string>(Assets.FOX, 50, 50);
       AddNewSprites();
       _spriteMap.Update();
       _spriteMap.CenterOrigin();
