@@ -133,8 +133,8 @@ namespace AnimalHerderer.entities
         public override void UpdateFirst()
         {
             base.UpdateFirst();
-            var lvwidth = 1440f;
-            var lvheight = 960f;
+            float lvwidth = Global.MW;
+            float lvheight = Global.MH;
 
             var halfwidth = Scene.HalfWidth;
             var halfheight = Scene.HalfHeight;
@@ -240,9 +240,9 @@ namespace AnimalHerderer.entities
                 //seems to work well!
                 if (X < -offset)
                 {
-                    X = 1440 - 9;
+                    X = Global.MW - 9;
                 }
-                else if (X > 1440 - 9)
+                else if (X > Global.MW - 9)
                 {
                     X = -offset;
                 }
@@ -250,9 +250,9 @@ namespace AnimalHerderer.entities
 
                 if (Y < -offset)
                 {
-                    Y = 960 - 9;
+                    Y = Global.MH - 9;
                 }
-                else if (Y > 960 - 9)
+                else if (Y > Global.MH - 9)
                 {
                     Y = -offset;
                 }

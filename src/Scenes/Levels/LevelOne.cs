@@ -28,12 +28,12 @@ namespace AnimalHerderer.scenes.Levels
             _addGlobalUI = true;
             
             tmxMap = new TmxMap(Assets.LEVELONE);
-            layerOne = new Tilemap(Assets.TILES, _width, _height, 16, 16);
-            layerTwo = new Tilemap(Assets.TILES, _width, _height, 16, 16);
-            layerThree = new Tilemap(Assets.TILES, _width, _height, 16, 16);
-            layerFour = new Tilemap(Assets.TILES, _width, _height, 16, 16);
+            layerOne = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+            layerTwo = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+            layerThree = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+            layerFour = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
             // Walls use collision label 1, which matches the Player's AddCollision(1).
-            grid = new GridCollider(_width, _height, 16, 16, new int[] { 1 }); // 1 is the collision label for the wall
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { 1 }); // 1 is the collision label for the wall
             Entity map = new Entity(0,0,null, grid);
             Add(map);
 
@@ -140,7 +140,7 @@ namespace AnimalHerderer.scenes.Levels
             {
                 // Foxes spawn inside 1440 by 960, the area the camera and wraparound use, not the
                 // full 4320 by 2880 tilemap; the 16 margin keeps them off the edges.
-                Add(new Fox(Rand.Int(16, 1440 - 16), Rand.Int(16, 960 - 16)));
+                Add(new Fox(Rand.Int(16, Global.MW - 16), Rand.Int(16, Global.MH - 16)));
             }
 
             Otter.Color random = Otter.Color.Random;
@@ -170,7 +170,7 @@ namespace AnimalHerderer.scenes.Levels
 
             // Begin runs after the constructor, so the player has been added, but Global.PlayerX
             // and PlayerY are only written in Player.Update and may still hold older values here.
-            Global.cam.adjustToPlayer(1440, 960, _cameraToSetToX, _cameraToSetToY);
+            Global.cam.adjustToPlayer(Global.MW, Global.MH, _cameraToSetToX, _cameraToSetToY);
         }
         public override void Update()
         {
