@@ -31,7 +31,7 @@ namespace AnimalHerderer.entities
             _axis = new Axis();
             X = x;
             Y = y;
-            SetHitbox(13, 20, 0); 
+            SetHitbox(13, 20, Global.Type.PLAYER); 
             // The 13 by 20 hitbox is shifted inside the 50 by 50 sprite cell so that it covers the
             // body, not the whole frame.
             Collider.X = 19;
@@ -116,8 +116,8 @@ namespace AnimalHerderer.entities
 
             // SpeedScale multiplies the axis input before the 400 speed limits apply.
             movement.SpeedScale = 300;
-            // Movement stops at grid tiles labelled 1, the walls built from "Layer 1".
-            movement.AddCollision(1);
+            // Movement stops at grid tiles labelled SOLID, the walls built from "Layer 1".
+            movement.AddCollision((int)Global.Type.SOLID);
             movement.Collider = Collider;
             AddComponents(_axis, movement);
             _spriteMap = new Spritemap<string>(Assets.PLAYER, 50, 50);

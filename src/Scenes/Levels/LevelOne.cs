@@ -32,8 +32,8 @@ namespace AnimalHerderer.scenes.Levels
             layerTwo = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
             layerThree = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
             layerFour = new Tilemap(Assets.TILES, _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
-            // Walls use collision label 1, which matches the Player's AddCollision(1).
-            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { 1 }); // 1 is the collision label for the wall
+            // Walls use the SOLID collision label, which matches the Player's AddCollision.
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { (int)Global.Type.SOLID });
             Entity map = new Entity(0,0,null, grid);
             Add(map);
 

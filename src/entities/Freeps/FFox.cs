@@ -65,9 +65,9 @@ namespace AnimalHerderer.entities.Freeps
 
         FoxColor = _foxColor;
 
-      // A 10 x 10 box tagged 21, moved by the Collider offsets below relative to the centred
+      // A 10 x 10 box tagged FFOX, moved by the Collider offsets below relative to the centred
       // sprite.
-      SetHitbox(10, 10, new int[] { 21 });
+      SetHitbox(10, 10, Global.Type.FFOX);
       Collider.X = -5f;
       Collider.Y = 5f;
 
@@ -75,8 +75,8 @@ namespace AnimalHerderer.entities.Freeps
       Axis movementAxis = new Axis();
       movement.Axis = movementAxis;
       movement.Collider = Collider;
-      // BasicMovement only stops against colliders tagged 1.
-      movement.AddCollision(new int[] { 1 }); // 1 is wall
+      // BasicMovement only stops against colliders tagged SOLID.
+      movement.AddCollision(new int[] { (int)Global.Type.SOLID });
 
       AddComponents(movementAxis, movement);
 

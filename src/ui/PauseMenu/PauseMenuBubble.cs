@@ -110,7 +110,7 @@ namespace AnimalHerderer.ui.PauseMenu
             _yo = y;
 
             // A 16 by 16 box matching the bubble sprite.
-            this.SetHitbox(16, 16, 3); //full tile hitbox is perfect
+            this.SetHitbox(16, 16, Global.Type.MENUBUBBLE); //full tile hitbox is perfect
 
             _spriteMap = new Spritemap<string>(Assets.MENUBUBBLE, 16, 16);
             // A single frame, so "move" just shows frame 0.
