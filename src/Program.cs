@@ -16,31 +16,29 @@ namespace AnimalHerderer
             Global.GAME.WindowY = 10;
             Global.GAME.EnableQuitButton = false;
 
-            Session playerSession = Global.GAME.AddSession("Player"); // Add player session
-            Global.PlayerSession = playerSession;
+            Global.PlayerSession = Global.GAME.AddSession("Player"); // Add player session
 
-            Session PausePersonSession = Global.GAME.AddSession("PausePerson"); // Add pause person session
-            Global.PausePersonSession = PausePersonSession;
+            Global.PausePersonSession = Global.GAME.AddSession("PausePerson"); // Add pause person session
 
-            AnimalHerderer.entities.Controllers.Controllers playerControls = new AnimalHerderer.entities.Controllers.Controllers();
+            new AnimalHerderer.entities.Controllers.Controllers();
 
             //Import our userdata in case there is incoming data.
-            playerSession.Data.Import("", true);
+            Global.PlayerSession.Data.Import("", true);
 
             //Import our userdata in case there is incoming data.
-            PausePersonSession.Data.Import("", true);
+            Global.PausePersonSession.Data.Import("", true);
 
             // Controller setup runs between the import and the export, so the exported data
             // contains the bindings it sets.
-            AnimalHerderer.entities.Controllers.SetControllerInputs.SetController(playerSession, PausePersonSession);
+            AnimalHerderer.entities.Controllers.SetControllerInputs.SetController(Global.PlayerSession, Global.PausePersonSession);
 
-            playerSession.Data.Export("");
+            Global.PlayerSession.Data.Export("");
 
-            PausePersonSession.Data.Export("");
+            Global.PausePersonSession.Data.Export("");
 
             // Creating this fills the static sound dictionary; PlayRequestedSound finds nothing
             // until this has run.
-            SoundManager soundControl = new SoundManager();
+            new SoundManager();
 
             //Set our game to start at the first level.
             Global.GAME.FirstScene = new LevelOne();

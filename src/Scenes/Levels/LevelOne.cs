@@ -143,8 +143,7 @@ namespace AnimalHerderer.scenes.Levels
                 Add(new Fox(Rand.Int(16, Global.MW - 16), Rand.Int(16, Global.MH - 16)));
             }
 
-            Otter.Color random = Otter.Color.Random;
-            Add(new FFox(740, 480, random));
+            Add(new FFox(740, 480, Otter.Color.Random));
 
             Add(Global.cam);
 
@@ -165,12 +164,9 @@ namespace AnimalHerderer.scenes.Levels
         public override void Begin()
         {
             base.Begin();
-            float _cameraToSetToX = Global.PlayerX;
-            float _cameraToSetToY = Global.PlayerY;
-
             // Begin runs after the constructor, so the player has been added, but Global.PlayerX
             // and PlayerY are only written in Player.Update and may still hold older values here.
-            Global.cam.adjustToPlayer(Global.MW, Global.MH, _cameraToSetToX, _cameraToSetToY);
+            Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
         }
         public override void Update()
         {

@@ -46,7 +46,7 @@ namespace AnimalHerderer.entities.Freeps
     public FFox(float x, float y, Color _foxColor) : base()
     {
       this._hMove = true; this._vMove = true; 
-      this.movement = new BasicMovement((float)400, (float)400, (float)400);
+      this.movement = new BasicMovement(400, 400, 400);
     
       player2aiSpeed = player2aiSpeedMax;
       one = true;

@@ -83,16 +83,13 @@ namespace AnimalHerderer.ui.ChatBox
 
                 if (InputString.Length >= ENDOFLINETHREE)
                 {
-                    string inputString = InputString;
-                    string inputString2 = InputString;
-                    inputString = InputString.Substring(0, ENDOFLINEONE) + "\r\n" + InputString.Substring(ENDOFLINEONE);
-                    inputString2 = inputString.Substring(0, ENDOFLINETWO) + "\r\n" + inputString.Substring(ENDOFLINETWO);
+                    string inputString = InputString.Substring(0, ENDOFLINEONE) + "\r\n" + InputString.Substring(ENDOFLINEONE);
+                    string inputString2 = inputString.Substring(0, ENDOFLINETWO) + "\r\n" + inputString.Substring(ENDOFLINETWO);
                     InputString = inputString2.Substring(0, ENDOFLINETHREE) + "\r\n" + inputString2.Substring(ENDOFLINETHREE);
                 }
                 else if (InputString.Length >= ENDOFLINETWO)
                 {
-                    string inputString = InputString;
-                    inputString = InputString.Substring(0, ENDOFLINEONE) + "\r\n" + InputString.Substring(ENDOFLINEONE);
+                    string inputString = InputString.Substring(0, ENDOFLINEONE) + "\r\n" + InputString.Substring(ENDOFLINEONE);
                     InputString = inputString.Substring(0, ENDOFLINETWO) + "\r\n" + inputString.Substring(ENDOFLINETWO);
                 }
                 else if (InputString.Length >= ENDOFLINEONE)
