@@ -63,7 +63,7 @@ class Global
     /// <summary>
     /// Counts finished shake bursts; ShakeScreen stops shaking once this reaches 4.
     /// </summary>
-    public static int Done = 0;
+    public static int ShakeBurstsDone = 0;
     /// <summary>
     /// Number of frames each shake burst lasts before the camera snaps back and a new direction is
     /// picked.
@@ -72,7 +72,7 @@ class Global
     /// <summary>
     /// Rand.Int(1, 5) gives 1 to 4, one value for each diagonal shake direction in ShakeScreen.
     /// </summary>
-    public static int Drection = Rand.Int(1, 5);
+    public static int ShakeDirection = Rand.Int(1, 5);
 
     //types
     public enum Type

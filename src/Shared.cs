@@ -49,31 +49,31 @@ namespace AnimalHerderer
         /// <summary>
         /// Jitters the camera in one diagonal for 3 frames, puts it back on the player, and
         /// repeats 4 times.
-        /// The caller must reset Done to 0 before the next shake.
+        /// The caller must reset ShakeBurstsDone to 0 before the next shake.
         /// </summary>
         public static void ShakeScreen(Scene scene)
         {
-            if (Global.CameraTimer > 0 && Global.Done < 4)
+            if (Global.CameraTimer > 0 && Global.ShakeBurstsDone < 4)
             {
-                if (Global.Drection == 1)
+                if (Global.ShakeDirection == 1)
                 {
                     scene.CameraX += Rand.Int(0, 5);
                     scene.CameraY += Rand.Int(0, 5);
                 }
 
-                if (Global.Drection == 2)
+                if (Global.ShakeDirection == 2)
                 {
                     scene.CameraX -= Rand.Int(0, 5);
                     scene.CameraY += Rand.Int(0, 5);
                 }
 
-                if (Global.Drection == 3)
+                if (Global.ShakeDirection == 3)
                 {
                     scene.CameraX += Rand.Int(0, 5);
                     scene.CameraY -= Rand.Int(0, 5);
                 }
 
-                if (Global.Drection == 4)
+                if (Global.ShakeDirection == 4)
                 {
                     scene.CameraX -= Rand.Int(0, 5);
                     scene.CameraY -= Rand.Int(0, 5);
@@ -81,18 +81,18 @@ namespace AnimalHerderer
                 Global.CameraTimer--;
             }
 
-            if (Global.CameraTimer <= 0 && Global.Done < 4)
+            if (Global.CameraTimer <= 0 && Global.ShakeBurstsDone < 4)
             {
-                Global.Drection = Rand.Int(1, 5);
+                Global.ShakeDirection = Rand.Int(1, 5);
                 Global.CameraTimer = 3;
 
                 // The camera snaps back to the player, as the level places it when it begins.
                 Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
 
-                Global.Done++;
+                Global.ShakeBurstsDone++;
             }
 
-            if (Global.Done >= 4)
+            if (Global.ShakeBurstsDone >= 4)
             {
                 Global.cam.adjustToPlayer(Global.MW, Global.MH, Global.PlayerX, Global.PlayerY);
                 Global.IsScreenShake = false;

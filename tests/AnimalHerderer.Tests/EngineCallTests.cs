@@ -55,7 +55,7 @@ namespace AnimalHerderer.Tests
         public void ShakeScreenMakesFourBurstsOfThreeFramesAndEndsOnThePlayer()
         {
             Global.IsScreenShake = true;
-            Global.Done = 0;
+            Global.ShakeBurstsDone = 0;
             Global.CameraTimer = 3;
             Global.PlayerX = 1000;
             Global.PlayerY = 700;
@@ -74,7 +74,7 @@ namespace AnimalHerderer.Tests
                     Shared.ShakeScreen(c.Scene);
                     moved |= c.Scene.CameraX != 640 || c.Scene.CameraY != 460;
                     // The bursts finished after each call, "!" once the flag is cleared.
-                    bursts += Global.Done + (Global.IsScreenShake ? "" : "!");
+                    bursts += Global.ShakeBurstsDone + (Global.IsScreenShake ? "" : "!");
                 }));
                 return scene;
             }, "13");
