@@ -34,7 +34,7 @@ namespace AnimalHerderer.Utility
         private Sound _blip3 = new Sound(Assets.SFX_BLIP, false);
         private Sound _tone = new Sound(Assets.SFX_TONE, false);
         private Sound _breathing1 = new Sound(Assets.SFX_BREATHING1, false);
-        private Sound _dropNRollObeject = new Sound(Assets.SFX_DROPNROLLOBJECT, false);
+        private Sound _dropNRollObject = new Sound(Assets.SFX_DROPNROLLOBJECT, false);
         private Sound _glassHit = new Sound(Assets.SFX_GLASSHIT, false);
         private Sound _glassTap = new Sound(Assets.SFX_GLASSTAP, false);
         private Sound _glassTap2 = new Sound(Assets.SFX_GLASSTAP2, false);
@@ -229,7 +229,7 @@ namespace AnimalHerderer.Utility
             sounds.Add("_blip3", _blip3);
             sounds.Add("_tone", _tone);
             sounds.Add("_breathing1", _breathing1);
-            sounds.Add("_dropNRollObeject", _dropNRollObeject);
+            sounds.Add("_dropNRollObject", _dropNRollObject);
             sounds.Add("_glassHit", _glassHit);
             sounds.Add("_glassTap", _glassTap);
             sounds.Add("_glassTap2", _glassTap2);
