@@ -28,7 +28,7 @@ namespace AnimalHerderer.ui.PauseMenu
         /// Remembers the column (1 to 4) of the controls grid while the cursor is on the defaults
         /// row or on Done. Up and Down use it to return to the same column.
         /// </summary>
-        private int _row = 1;
+        private int _column = 1;
         /// <summary>
         /// The captured input. Only one of _key, _anyJoyButton or _mouseButton is meaningful, and
         /// _controlType says which one.
@@ -52,17 +52,17 @@ namespace AnimalHerderer.ui.PauseMenu
         private string _controlType;
         /// <summary>
         /// Session whose saved data gets the new binding, for every player. Only the player 1 path
-        /// assigns _fake.
+        /// assigns _pausePersonSession.
         /// </summary>
-        private Session _cp;
+        private Session _playerSession;
         /// <summary>
         /// Pause-menu session that mirrors player 1's bindings under the "PP" prefix, so the menu
         /// answers to the same inputs.
         /// </summary>
-        private Session _fake;
+        private Session _pausePersonSession;
         /// <summary>
-        /// Key prefix for _cp ("P1" to "P4"); _c is the prefix for _fake ("PP"). Saved keys are
-        /// prefix plus control name, for example "P1" + "Jump" gives "P1Jump".
+        /// Key prefix for _playerSession ("P1" to "P4"); _c is the prefix for _pausePersonSession
+        /// ("PP"). Saved keys are prefix plus control name, for example "P1" + "Jump" gives "P1Jump".
         /// </summary>
         private string _b;
         private string _c;
@@ -95,8 +95,8 @@ namespace AnimalHerderer.ui.PauseMenu
         public static bool IsChangingEscape = false;
 
         // original x and y position - we need this if we change X and Y values
-        private float _xo;
-        private float _yo;
+        private float _originalX;
+        private float _originalY;
 
         /// <summary>
         /// Creates the bubble that is seen beside the option your cursor is over.
@@ -106,8 +106,8 @@ namespace AnimalHerderer.ui.PauseMenu
             this.X = x;
             this.Y = y;
 
-            _xo = x;
-            _yo = y;
+            _originalX = x;
+            _originalY = y;
 
             // A 16 by 16 box matching the bubble sprite.
             this.SetHitbox(16, 16, Global.Type.MENUBUBBLE); //full tile hitbox is perfect
@@ -162,17 +162,17 @@ namespace AnimalHerderer.ui.PauseMenu
                     //current spot is Done
                     if (Y == Scene.CameraY + 370 - _y)
                     {
-                        if (_row == 1) //column 1
+                        if (_column == 1) //column 1
                         {
                             Y = Scene.CameraY + 350 - _y;
                             X = Scene.CameraX + 25 - _x;
                         }
-                        else if (_row == 2) //column 2
+                        else if (_column == 2) //column 2
                         {
                             Y = Scene.CameraY + 350 - _y;
                             X = Scene.CameraX + 200 - _x;
                         }
-                        else if (_row == 3) //column 3
+                        else if (_column == 3) //column 3
                         {
                             Y = Scene.CameraY + 350 - _y;
                             X = Scene.CameraX + 375 - _x;
@@ -187,17 +187,17 @@ namespace AnimalHerderer.ui.PauseMenu
                     //current spot is 15
                     else if (Y == Scene.CameraY + 350 - _y)
                     {
-                        if (_row == 1) //column 1
+                        if (_column == 1) //column 1
                         {
                             Y = Scene.CameraY + 310 - _y;
                             X = Scene.CameraX + 25 - _x;
                         }
-                        else if (_row == 2) //column 2
+                        else if (_column == 2) //column 2
                         {
                             Y = Scene.CameraY + 270 - _y;
                             X = Scene.CameraX + 200 - _x;
                         }
-                        else if (_row == 3) //column 3
+                        else if (_column == 3) //column 3
                         {
                             Y = Scene.CameraY + 270 - _y;
                             X = Scene.CameraX + 375 - _x;
@@ -214,16 +214,16 @@ namespace AnimalHerderer.ui.PauseMenu
                     {
                         //determine which row we are currently in, so we can select the proper Row #1
                         if (X == Scene.CameraX + 25 - _x)
-                            _row = 1;
+                            _column = 1;
                         else if (X == Scene.CameraX + 200 - _x)
-                            _row = 2;
+                            _column = 2;
                         else if (X == Scene.CameraX + 375 - _x)
-                            _row = 3;
+                            _column = 3;
                         else
-                            _row = 4;
+                            _column = 4;
                         
                         // Done is drawn at X 325, which is between the columns. That is why the
-                        // column must be kept in _row rather than read back from X.
+                        // column must be kept in _column rather than read back from X.
                         Y = Scene.CameraY + 370 - _y;
                         X = Scene.CameraX + 325 - _x;
                     }
@@ -267,13 +267,13 @@ namespace AnimalHerderer.ui.PauseMenu
                     if (Y == Scene.CameraY + 370 - _y)
                     {
                         //column 1
-                        if (_row == 1)
+                        if (_column == 1)
                             X = Scene.CameraX + 25 - _x;
                         //column 2
-                        else if (_row == 2)
+                        else if (_column == 2)
                             X = Scene.CameraX + 200 - _x;
                         //column 3
-                        else if (_row == 3)
+                        else if (_column == 3)
                             X = Scene.CameraX + 375 - _x;
                         //column 4
                         else
@@ -290,13 +290,13 @@ namespace AnimalHerderer.ui.PauseMenu
                         {
                             //column 2
                             if (X == Scene.CameraX + 200 - _x)
-                                _row = 2;
+                                _column = 2;
                             //column 3
                             else if (X == Scene.CameraX + 375 - _x)
-                                _row = 3;
+                                _column = 3;
                             //column 4
                             else
-                                _row = 4;
+                                _column = 4;
 
                             Y = Scene.CameraY + 350 - _y;
                         }
@@ -306,13 +306,13 @@ namespace AnimalHerderer.ui.PauseMenu
                         {
                             //column 2
                             if (X == Scene.CameraX + 200 - _x)
-                                _row = 2;
+                                _column = 2;
                             //column 3
                             else if (X == Scene.CameraX + 375 - _x)
-                                _row = 3;
+                                _column = 3;
                             //column 4
                             else
-                                _row = 4;
+                                _column = 4;
 
                             Y = Scene.CameraY + 370 - _y;
                             X = Scene.CameraX + 325 - _x;
@@ -327,7 +327,7 @@ namespace AnimalHerderer.ui.PauseMenu
                         if (Y + 20 >= Scene.CameraY + 330 - _y && Y + 20 < Scene.CameraY + 350 - _y)
                         {
                             Y = Scene.CameraY + 350 - _y;
-                            _row = 1;                            
+                            _column = 1;                            
                         }
 
                         //when on row 1, and on box 15, and you click down... move down to Done
@@ -335,7 +335,7 @@ namespace AnimalHerderer.ui.PauseMenu
                         {
                             Y = Scene.CameraY + 370 - _y;  
                             X = Scene.CameraX + 325 - _x;
-                            _row = 1; //column 1   
+                            _column = 1; //column 1   
                         }
                         else
                             Y += 20;
@@ -664,46 +664,46 @@ namespace AnimalHerderer.ui.PauseMenu
         {
             if (player == 1)
             {
-                _cp = Global.PlayerSession;
-                _fake = Global.PausePersonSession;
+                _playerSession = Global.PlayerSession;
+                _pausePersonSession = Global.PausePersonSession;
 
                 //for the next two lines, clear the fake import object, then load it with your current controls.
-                _fake.Data.Import("", true);
-                _cp.Data.Import("", true);
+                _pausePersonSession.Data.Import("", true);
+                _playerSession.Data.Import("", true);
 
                 // Saved values are strings such as "Key.W", in the same form UpdateKeyData writes.
                 // Each P1 entry is mirrored to a PP entry so the pause menu follows player 1's
                 // controls.
-                _cp.Data.SetData("P1Up", "Key.W");
-                _fake.Data.SetData("PPUp", "Key.W");
-                _cp.Data.SetData("P1Down", "Key.S");
-                _fake.Data.SetData("PPDown", "Key.S");
-                _cp.Data.SetData("P1Left", "Key.A");
-                _fake.Data.SetData("PPLeft", "Key.A");
-                _cp.Data.SetData("P1Right", "Key.D");
-                _fake.Data.SetData("PPRight", "Key.D");
-                _cp.Data.SetData("P1Fire", "Key.Z");
-                _fake.Data.SetData("PPFire", "Key.Z");
-                _cp.Data.SetData("P1Jump", "Key.X");
-                _fake.Data.SetData("PPJump", "Key.X");
-                _cp.Data.SetData("P1Start", "Key.Return");
-                _fake.Data.SetData("PPStart", "Key.Return");
-                _cp.Data.SetData("P1Mute", "Key.M");
-                _fake.Data.SetData("PPMute", "Key.M");
-                _cp.Data.SetData("P1Testing", "Key.R");
-                _fake.Data.SetData("PPTesting", "Key.R");
-                _cp.Data.SetData("P1Testing2", "Key.Q");
-                _fake.Data.SetData("PPTesting2", "Key.Q");
-                _cp.Data.SetData("P1Escape", "Key.Escape");
-                _fake.Data.SetData("PPEscape", "Key.Escape");
+                _playerSession.Data.SetData("P1Up", "Key.W");
+                _pausePersonSession.Data.SetData("PPUp", "Key.W");
+                _playerSession.Data.SetData("P1Down", "Key.S");
+                _pausePersonSession.Data.SetData("PPDown", "Key.S");
+                _playerSession.Data.SetData("P1Left", "Key.A");
+                _pausePersonSession.Data.SetData("PPLeft", "Key.A");
+                _playerSession.Data.SetData("P1Right", "Key.D");
+                _pausePersonSession.Data.SetData("PPRight", "Key.D");
+                _playerSession.Data.SetData("P1Fire", "Key.Z");
+                _pausePersonSession.Data.SetData("PPFire", "Key.Z");
+                _playerSession.Data.SetData("P1Jump", "Key.X");
+                _pausePersonSession.Data.SetData("PPJump", "Key.X");
+                _playerSession.Data.SetData("P1Start", "Key.Return");
+                _pausePersonSession.Data.SetData("PPStart", "Key.Return");
+                _playerSession.Data.SetData("P1Mute", "Key.M");
+                _pausePersonSession.Data.SetData("PPMute", "Key.M");
+                _playerSession.Data.SetData("P1Testing", "Key.R");
+                _pausePersonSession.Data.SetData("PPTesting", "Key.R");
+                _playerSession.Data.SetData("P1Testing2", "Key.Q");
+                _pausePersonSession.Data.SetData("PPTesting2", "Key.Q");
+                _playerSession.Data.SetData("P1Escape", "Key.Escape");
+                _pausePersonSession.Data.SetData("PPEscape", "Key.Escape");
                 // Joystick 0 is stored as the default device.
-                _cp.Data.SetData("P1JoystickNumber", "0");
-                _fake.Data.SetData("PPJoystickNumber", "0");
+                _playerSession.Data.SetData("P1JoystickNumber", "0");
+                _pausePersonSession.Data.SetData("PPJoystickNumber", "0");
                 
                 // Export saves the data. The live controllers are rebound separately below,
                 // because saving does not change current input.
-                _cp.Data.Export();
-                _fake.Data.Export();
+                _playerSession.Data.Export();
+                _pausePersonSession.Data.Export();
 
                 // Clear before Add so each action has exactly one input, the default, and no
                 // earlier bindings remain.
@@ -866,40 +866,40 @@ namespace AnimalHerderer.ui.PauseMenu
         private void UpdateKeyData(int player, string controlToUpdate)
         {
             // Every player's binding is saved in the player session under that player's prefix.
-            _cp = Global.PlayerSession;
+            _playerSession = Global.PlayerSession;
             _b = "P" + player;
             if (player == 1)
             {
-                _fake = Global.PausePersonSession;
+                _pausePersonSession = Global.PausePersonSession;
                 _c = "PP";                
                 // Import before SetData so that Export writes back all other saved entries
                 // together with this one.
-                _fake.Data.Import("", true);
+                _pausePersonSession.Data.Import("", true);
             }
 
-            _cp.Data.Import("", true);
+            _playerSession.Data.Import("", true);
 
             if (_controlType == "joystickButton")
             {
                 // The joystick index is stored with the button so the binding can be rebuilt for
                 // the right device. A value outside the table is stored as "unknown".
-                _cp.Data.SetData(_b + controlToUpdate, GetProperJoystickButtonValue());
-                _cp.Data.SetData(_b + "JoystickNumber", _joystickNumber);
+                _playerSession.Data.SetData(_b + controlToUpdate, GetProperJoystickButtonValue());
+                _playerSession.Data.SetData(_b + "JoystickNumber", _joystickNumber);
                 if (player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, GetProperJoystickButtonValue());
-                    _fake.Data.SetData(_c + "JoystickNumber", _joystickNumber);
+                    _pausePersonSession.Data.SetData(_c + controlToUpdate, GetProperJoystickButtonValue());
+                    _pausePersonSession.Data.SetData(_c + "JoystickNumber", _joystickNumber);
                 }
             }
 
             if (_controlType == "joystickAxis")
             {
-                _cp.Data.SetData(_b + controlToUpdate, GetProperJoystickAxisValue());
-                _cp.Data.SetData(_b + "JoystickNumber", _joystickNumber);
+                _playerSession.Data.SetData(_b + controlToUpdate, GetProperJoystickAxisValue());
+                _playerSession.Data.SetData(_b + "JoystickNumber", _joystickNumber);
                 if (player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, GetProperJoystickAxisValue());
-                    _fake.Data.SetData(_c + "JoystickNumber", _joystickNumber);
+                    _pausePersonSession.Data.SetData(_c + controlToUpdate, GetProperJoystickAxisValue());
+                    _pausePersonSession.Data.SetData(_c + "JoystickNumber", _joystickNumber);
                 }
             }
 
@@ -907,26 +907,26 @@ namespace AnimalHerderer.ui.PauseMenu
             {
                 // Stored as "Key." plus the enum name, for example "Key.W", which is the same form
                 // SetDefaults writes.
-                _cp.Data.SetData(_b + controlToUpdate, "Key." + _key);
+                _playerSession.Data.SetData(_b + controlToUpdate, "Key." + _key);
                 if (player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, "Key." + _key);
+                    _pausePersonSession.Data.SetData(_c + controlToUpdate, "Key." + _key);
                 }                
             }
 
             if (_controlType == "mouse")
             {
-                _cp.Data.SetData(_b + controlToUpdate, "MouseButton." + _mouseButton);
+                _playerSession.Data.SetData(_b + controlToUpdate, "MouseButton." + _mouseButton);
                 if (player == 1)
                 {
-                    _fake.Data.SetData(_c + controlToUpdate, "MouseButton." + _mouseButton);
+                    _pausePersonSession.Data.SetData(_c + controlToUpdate, "MouseButton." + _mouseButton);
                 }
             }
 
-            _cp.Data.Export();
+            _playerSession.Data.Export();
             if (player == 1)
             {
-                _fake.Data.Export();
+                _pausePersonSession.Data.Export();
             }
             
             string properButton;
