@@ -70,7 +70,7 @@ namespace AnimalHerderer.ui.ChatBox
             new UIBoxMain(0, 0, 40, 246, 10, 228, Color.Black);
         }
 
-        private bool introone = true;
+        private bool isFirstUpdate = true;
 
         public override void Update()
         {
@@ -79,9 +79,9 @@ namespace AnimalHerderer.ui.ChatBox
             X = Scene.CameraX + 5;
             Y = Scene.CameraY + 290;
             // The frame is drawn on the first Update because Scene is null in the constructor.
-            if (introone)
+            if (isFirstUpdate)
             {
-                introone = false;
+                isFirstUpdate = false;
                 DrawMainChatbox();
             }
 

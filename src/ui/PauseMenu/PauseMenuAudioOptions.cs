@@ -12,7 +12,7 @@ namespace AnimalHerderer.ui.PauseMenu
         /// Static, so the bubble can close the page; Destroy resets it to false.
         /// </summary>
         public static bool IsDestroy = false;
-        bool _one = true;
+        bool _isFirstUpdate = true;
 
         public PauseMenuAudioOptions(float x, float y) : base(0, 0)
         {
@@ -37,9 +37,9 @@ namespace AnimalHerderer.ui.PauseMenu
                 }
             }
 
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
                 WriteWord(265, 190, "Sound");
                 WriteWord(265, 210, "Music");
                 WriteWord(265, 230, "Back");

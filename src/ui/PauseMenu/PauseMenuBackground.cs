@@ -12,7 +12,7 @@ namespace AnimalHerderer.ui.PauseMenu
         /// Static, so the bubble can close the page; Destroy resets it to false.
         /// </summary>
         public static bool IsDestroy = false;
-        bool _one = true;
+        bool _isFirstUpdate = true;
 
         public PauseMenuBackground(float x, float y) : base(0, 0)
         {
@@ -41,9 +41,9 @@ namespace AnimalHerderer.ui.PauseMenu
             }
 
             // The rows sit where the bubble looks for them: it stands 10 to the left and 8 lower.
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
                 WriteWord(265, 190, "Audio Options");
                 WriteWord(265, 210, "Control Options");
                 WriteWord(265, 230, "Resume");

@@ -13,10 +13,10 @@ namespace AnimalHerderer.ui.PauseMenu
         /// opened is not closed at once.
         /// </summary>
         public static bool IsDestroy = false;
-        bool _one = true;
+        bool _isFirstUpdate = true;
 
-        private Session _app = Global.PlayerSession;
-        private Session _pp = Global.PausePersonSession;
+        private Session _playerSession = Global.PlayerSession;
+        private Session _pausePersonSession = Global.PausePersonSession;
 
         public PauseMenuControlOptions(float x, float y) : base(0, 0)
         {
@@ -25,8 +25,8 @@ namespace AnimalHerderer.ui.PauseMenu
             Group = 100;
             // Both sessions reload their data here, so the bindings shown are the ones stored when
             // the panel opens.
-            _app.Data.Import("", true);
-            _pp.Data.Import("", true);
+            _playerSession.Data.Import("", true);
+            _pausePersonSession.Data.Import("", true);
         }
 
         public override void Update()
@@ -47,19 +47,19 @@ namespace AnimalHerderer.ui.PauseMenu
 
             // The text is written on the first Update, not in the constructor, because Scene is
             // only set once the entity has been added.
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
                 WriteWord(275, 110, "Controller Options: ", Color.White, 1, -10);
                 WriteWord(25, 150, "Player 1 Controls:", Color.Green, 1, -10);
-                WriteWord(25, 170, "Up:   " + _app.Data.GetStringOrDefault("P1Up"), Color.Green, 1, -10);
-                WriteWord(25, 190, "Down: " + _app.Data.GetStringOrDefault("P1Down"), Color.Green, 1, -10);
-                WriteWord(25, 210, "Left: " + _app.Data.GetStringOrDefault("P1Left"), Color.Green, 1, -10);
-                WriteWord(25, 230, "Right:" + _app.Data.GetStringOrDefault("P1Right"), Color.Green, 1, -10);
-                WriteWord(25, 250, "Jump: " + _app.Data.GetStringOrDefault("P1Jump"), Color.Green, 1, -10);
-                WriteWord(25, 270, "Fire: " + _app.Data.GetStringOrDefault("P1Fire"), Color.Green, 1, -10);
-                WriteWord(25, 290, "Start:" + _app.Data.GetStringOrDefault("P1Start"), Color.Green, 1, -10);
-                WriteWord(25, 310, "Escape:" + _app.Data.GetStringOrDefault("P1Escape"), Color.Green, 1, -10);
+                WriteWord(25, 170, "Up:   " + _playerSession.Data.GetStringOrDefault("P1Up"), Color.Green, 1, -10);
+                WriteWord(25, 190, "Down: " + _playerSession.Data.GetStringOrDefault("P1Down"), Color.Green, 1, -10);
+                WriteWord(25, 210, "Left: " + _playerSession.Data.GetStringOrDefault("P1Left"), Color.Green, 1, -10);
+                WriteWord(25, 230, "Right:" + _playerSession.Data.GetStringOrDefault("P1Right"), Color.Green, 1, -10);
+                WriteWord(25, 250, "Jump: " + _playerSession.Data.GetStringOrDefault("P1Jump"), Color.Green, 1, -10);
+                WriteWord(25, 270, "Fire: " + _playerSession.Data.GetStringOrDefault("P1Fire"), Color.Green, 1, -10);
+                WriteWord(25, 290, "Start:" + _playerSession.Data.GetStringOrDefault("P1Start"), Color.Green, 1, -10);
+                WriteWord(25, 310, "Escape:" + _playerSession.Data.GetStringOrDefault("P1Escape"), Color.Green, 1, -10);
                 WriteWord(25, 350, "Set P1 to Defaults", Color.Green, 1, -10);
                 WriteWord(325, 370, "Go Back", Color.White, 1, -10);
             }

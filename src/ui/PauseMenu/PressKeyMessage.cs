@@ -10,7 +10,7 @@ namespace AnimalHerderer.ui.PauseMenu
     {
         private int _player;
         public static bool IsDestroy = false;
-        bool _one = true;
+        bool _isFirstUpdate = true;
         string _keyBeingChanged = "";
 
         public PressKeyMessage(int player, string keyBeingChanged) : base(0, 0)
@@ -60,9 +60,9 @@ namespace AnimalHerderer.ui.PauseMenu
             }
 
             // Deferred to the first Update because Scene is not available in the constructor.
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
                 WriteWord(250, 200, "Press any Key or Button: ", Color.White, 1, -10);
                 if (_player == 1)
                 {
