@@ -10,19 +10,19 @@ namespace AnimalHerderer.entities.Freeps
   /// </summary>
   class FFox : Entity
   {
+    public static bool canPlayerCollide = true;
     /// <summary>
     /// Static, so every fox shares it; setting it true makes each fox rebuild its spritemap on its
     /// next Update, and the first fox to rebuild clears it for the rest.
     /// </summary>
-    public static bool canPlayerCollide = true;
     public static bool isSpritemapChanged = true;
     public static bool OneTimeGrappleAngle = true;
     private Spritemap<string> _spriteMap;
     private bool _hMove, _vMove;
     
     private BasicMovement movement;
-    const float player2aiSpeedMax = 2f;
-    float player2aiSpeed;
+    const float chaseSpeedMax = 2f;
+    float chaseSpeed;
     bool one;
     private bool isSeekingTarget;
     private float closestDistanceItem;
@@ -48,7 +48,7 @@ namespace AnimalHerderer.entities.Freeps
       this._hMove = true; this._vMove = true; 
       this.movement = new BasicMovement(400, 400, 400);
     
-      player2aiSpeed = player2aiSpeedMax;
+      chaseSpeed = chaseSpeedMax;
       one = true;
 
       isSeekingTarget = true;
@@ -120,12 +120,12 @@ namespace AnimalHerderer.entities.Freeps
         // Reached only after a scan found a target, so closestItem is not null here.
         if (AmICloseEnoughToPlayer() == false)
         {
-          player2aiSpeed = player2aiSpeedMax;
+          chaseSpeed = chaseSpeedMax;
 
           // The angle points from the target to the fox, so subtracting its cosine and sine moves
           // the fox towards the target, 2 pixels per frame.
-          this.X -= (player2aiSpeed * (float)Math.Cos(angleInRadians));
-          this.Y -= (player2aiSpeed * (float)Math.Sin(angleInRadians));
+          this.X -= (chaseSpeed * (float)Math.Cos(angleInRadians));
+          this.Y -= (chaseSpeed * (float)Math.Sin(angleInRadians));
 
           // Facing is judged against the target's own X, so the fox faces the player it walks to.
           if (this.X >= closestItem.X)
