@@ -46,28 +46,28 @@ namespace AnimalHerderer.scenes.Levels
             // Loop through layers in Tiled map
             for (int layer = 0; layer < tmxMap.Layers.Count; layer++)
             {
-                TmxLayer _l = tmxMap.Layers[layer];
+                TmxLayer tmxLayer = tmxMap.Layers[layer];
 
                 //Add layers to tilemap based on layer names to create layers within tilemap
                 // Do this by setting ENG layer names to tiled layer names by doing if statements for each names
-                if (_l.Name == "Layer 1") //making more tile define if statements will allow for a more dynamic map builder when using external program to build map. THis allows for the layers from a lot of maps to be used within this game
+                if (tmxLayer.Name == "Layer 1") //making more tile define if statements will allow for a more dynamic map builder when using external program to build map. THis allows for the layers from a lot of maps to be used within this game
                 {
                     // The second argument is the layer depth, which counts down as the Tiled index
                     // rises; with four layers, index 0 gets 4 and index 3 gets 1, so later Tiled
                     // layers get a lower depth.
-                    layerOne.AddLayer(_l.Name, (tmxMap.Layers.Count - layer));
+                    layerOne.AddLayer(tmxLayer.Name, (tmxMap.Layers.Count - layer));
                 }
-                else if (_l.Name == "Layer 2")
+                else if (tmxLayer.Name == "Layer 2")
                 {
-                    layerTwo.AddLayer(_l.Name, (tmxMap.Layers.Count - layer));
+                    layerTwo.AddLayer(tmxLayer.Name, (tmxMap.Layers.Count - layer));
                 }
-                else if (_l.Name == "Layer 3")
+                else if (tmxLayer.Name == "Layer 3")
                 {
-                    layerThree.AddLayer(_l.Name, (tmxMap.Layers.Count - layer));
+                    layerThree.AddLayer(tmxLayer.Name, (tmxMap.Layers.Count - layer));
                 }
                 else
                 {
-                    layerFour.AddLayer(_l.Name, (tmxMap.Layers.Count - layer));
+                    layerFour.AddLayer(tmxLayer.Name, (tmxMap.Layers.Count - layer));
                 }
 
                 for (int x = 0; x < tmxMap.Width; x++)
@@ -75,43 +75,43 @@ namespace AnimalHerderer.scenes.Levels
                     for (int y = 0; y < tmxMap.Height; y++)
                     {
                         //Tiled uses a row a major index layout... what that means is they plot layers into an array flattened. Which means the x,y plays should be handled this way -> y * tmxMap.Width + x tmxMap.Width is the calcuation needed here
-                        int _i = y * tmxMap.Width + x;
+                        int tileIndex = y * tmxMap.Width + x;
 
-                        if (_l.Name == "Layer 1")
+                        if (tmxLayer.Name == "Layer 1")
                         {
                             //Tiled uses 0 to define no tile, and any other value is treated as a tile with positive integers that go on from +1 that should remain constant for each layer... Otter uses 0 as a tile and -1 as a defined as no tile, thus -1 in the Set Tile method
-                            if (_l.Tiles[_i].Gid != 0)
+                            if (tmxLayer.Tiles[tileIndex].Gid != 0)
                             {
-                                layerOne.SetTile(x, y, _l.Tiles[_i].Gid - 1, _l.Name); // Otter tilemap adds a layerName, which is weird cause I want to organize the layers manually on my own to make ti as close to Tiled <-> Otter... setting 0 will be the default layer created in the tilemap thus setting it to _l.Name will make it work for every layer in order
+                                layerOne.SetTile(x, y, tmxLayer.Tiles[tileIndex].Gid - 1, tmxLayer.Name); // Otter tilemap adds a layerName, which is weird cause I want to organize the layers manually on my own to make ti as close to Tiled <-> Otter... setting 0 will be the default layer created in the tilemap thus setting it to tmxLayer.Name will make it work for every layer in order
                             }
 
-                            if (_l.Tiles[_i].Gid != 0 )
+                            if (tmxLayer.Tiles[tileIndex].Gid != 0 )
                             {
                                 // Only tiles on "Layer 1" block movement, and any non-empty tile
                                 // there becomes a wall in the grid, whatever its gid.
                                 grid.SetTile(x, y, true);
                             }
                         }
-                        else if (_l.Name == "Layer 2")
+                        else if (tmxLayer.Name == "Layer 2")
                         {
 
-                            if (_l.Tiles[_i].Gid != 0)
+                            if (tmxLayer.Tiles[tileIndex].Gid != 0)
                             {
-                                layerTwo.SetTile(x, y, _l.Tiles[_i].Gid - 1, _l.Name);
+                                layerTwo.SetTile(x, y, tmxLayer.Tiles[tileIndex].Gid - 1, tmxLayer.Name);
                             }
                         }
-                        else if (_l.Name == "Layer 3")
+                        else if (tmxLayer.Name == "Layer 3")
                         {
 
-                            if (_l.Tiles[_i].Gid != 0)
+                            if (tmxLayer.Tiles[tileIndex].Gid != 0)
                             {
-                                layerThree.SetTile(x, y, _l.Tiles[_i].Gid - 1, _l.Name);
+                                layerThree.SetTile(x, y, tmxLayer.Tiles[tileIndex].Gid - 1, tmxLayer.Name);
                             }
                         }
                         else
                         {
                             //For Layer 4...
-                            layerFour.SetTile(x, y, _l.Tiles[_i].Gid - 1, _l.Name);
+                            layerFour.SetTile(x, y, tmxLayer.Tiles[tileIndex].Gid - 1, tmxLayer.Name);
                         }
                     }
                 }
@@ -148,13 +148,13 @@ namespace AnimalHerderer.scenes.Levels
             Add(Global.cam);
 
             string number = "01";
-            int y_ls = 0;
+            int offset = 0;
             // Each character of the string becomes its own Numbers entity, spaced 7 pixels apart
             // starting at x 351.
             for (int i = 0; i < number.Length; i++)
             {
-                Add(new Numbers(351 + y_ls, 14, (number[i]).ToString(), Otter.Color.White, 1.0f, 1));
-                y_ls += 7;
+                Add(new Numbers(351 + offset, 14, (number[i]).ToString(), Otter.Color.White, 1.0f, 1));
+                offset += 7;
             }
             // PausePerson goes into group 100, not group 0, so pausing group 0 leaves it running
             // and it can still unpause the game.
