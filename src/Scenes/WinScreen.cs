@@ -1,6 +1,6 @@
 using Otter;
 
-namespace AnimalHerderer.Scenes
+namespace AnimalHerderer.scenes
 {
     class WinScreen : Scene
     {

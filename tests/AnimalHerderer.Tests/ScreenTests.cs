@@ -1,6 +1,5 @@
 using System.Text.RegularExpressions;
 using AnimalHerderer.scenes;
-using AnimalHerderer.Scenes;
 
 namespace AnimalHerderer.Tests
 {
